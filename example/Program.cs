@@ -10,9 +10,9 @@ Application.LoadLevel(0);
 Engine.Frame();
 Say("the saved balance of 480 is shown");
 
-Pick("gamburg");
+Pick(GameObject.FindGameObjectWithTag("gamburg"));
 Say("the burger (1500) is tapped with too little money");
-Pick("pechen");
+Pick(GameObject.FindGameObjectWithTag("pechen"));
 Say("the sled (400) is bought; sled texture: " + Level0.sledMaterial.mainTexture.name);
 
 Pick(Level0.startPoo);
@@ -51,9 +51,9 @@ void Say(string what)
     Console.WriteLine($"[{Time.time:0.00} s] {what}. Screen: {string.Join(" ", GUI.texts.Where(t => t != ""))}");
 }
 
-void Pick(object what)
+void Pick(GameObject target)
 {
-    (what as GameObject ?? GameObject.FindGameObjectWithTag((string)what)).SendMessage("OnMouseUp", null);
+    target.SendMessage("OnMouseUp", null);
     Engine.Frame();
 }
 
