@@ -99,7 +99,7 @@ void OnGUI()
     GUI.skin = ski;
 
     if(on)
-    vSliderValue = GUI.VerticalSlider(new Rect(25, 25, 20, Screen.height - 50), vSliderValue, 10.0F, 0.0F);
+    vSliderValue = GUI.VerticalSlider(new Rect(25, 25, 20, screen.y - 50), vSliderValue, 10.0F, 0.0F);
 
     GUI.matrix = Matrix4x4.identity;
 }
