@@ -165,12 +165,12 @@ void Resize()
 {
    // Sets the scale from design space to the screen; the translation of 1 shifts the drawing by
    // one unit.
-   Vector2 resizeidor = new Vector2(Screen.width / screen.x, Screen.height / screen.y);
+   Vector2 scale = new Vector2(Screen.width / screen.x, Screen.height / screen.y);
 
-   Matrix4x4 svg = Matrix4x4.identity;
+   Matrix4x4 matrix = Matrix4x4.identity;
 
-   svg.SetTRS(new Vector3(1, 1, 1), Quaternion.identity, new Vector3(resizeidor.x, resizeidor.y, 1f));
+   matrix.SetTRS(new Vector3(1, 1, 1), Quaternion.identity, new Vector3(scale.x, scale.y, 1f));
 
-   GUI.matrix = svg;
+   GUI.matrix = matrix;
 }
 }

@@ -39,12 +39,12 @@ public class control : MonoBehaviour {
 void Resize ()
     {
         // Design space is 1280x800; for example, 640x400 halves every rect.
-        Vector2 resizeidor = new Vector2(Screen.width / screen.x, Screen.height / screen.y);
+        Vector2 scale = new Vector2(Screen.width / screen.x, Screen.height / screen.y);
 
-        Matrix4x4 svg = Matrix4x4.identity;
+        Matrix4x4 matrix = Matrix4x4.identity;
 
-        svg.SetTRS(new Vector3(1f, 1f, 1f), Quaternion.identity, new Vector3(resizeidor.x, resizeidor.y, 1f));
+        matrix.SetTRS(new Vector3(1f, 1f, 1f), Quaternion.identity, new Vector3(scale.x, scale.y, 1f));
 
-        GUI.matrix = svg;
+        GUI.matrix = matrix;
     }
 }

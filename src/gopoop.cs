@@ -58,9 +58,9 @@ gopoo.active = false;
 	}
 void  Resize()
 	{
-	Vector2 f = new Vector2(Screen.width/screen.x, Screen.height/screen.y);
-	Matrix4x4 rot = Matrix4x4.identity;
-	rot.SetTRS(new Vector3(1,1,1), Quaternion.identity, new Vector3(f.x, f.y, 1));
-	GUI.matrix = rot;
+	Vector2 scale = new Vector2(Screen.width/screen.x, Screen.height/screen.y);
+	Matrix4x4 matrix = Matrix4x4.identity;
+	matrix.SetTRS(new Vector3(1,1,1), Quaternion.identity, new Vector3(scale.x, scale.y, 1));
+	GUI.matrix = matrix;
 	}
 }
