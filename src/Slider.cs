@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Slider : MonoBehaviour
 {
-    public static bool gh, on;
+    public static bool started, on;
 
     float vSliderValue; // числовое состояние вертикального слайдера 
 
-    bool tf;
+    bool falling;
 
     int speed;
 
@@ -30,7 +30,7 @@ void Start()
 
         on = false;
 
-        gh = false;
+        started = false;
 }
 
 /// <summary>
@@ -39,7 +39,7 @@ void Start()
 /// </summary>
 void Update ()
 {
-    // on becomes true only after anmtm reaches 3.7, which counts up only while gh is set.
+    // on becomes true only after anmtm reaches 3.7, which counts up only once started is set.
     if (Input.GetMouseButtonDown(0) && on)
     {
         Force ();
@@ -52,20 +52,20 @@ void Update ()
         slider.active = false;
     }
 
-    // tf marks direction: false means rising, true means falling.
-    if (vSliderValue < 10.0f && tf == false)
+    // falling is false while the value rises and true while it falls.
+    if (vSliderValue < 10.0f && falling == false)
     {
         vSliderValue += Time.deltaTime * speed;
     }
 
-    else if (vSliderValue > 0.0f && tf)
+    else if (vSliderValue > 0.0f && falling)
     {
         vSliderValue -= Time.deltaTime * speed;     
     }
 
     if (vSliderValue >= 9.99f)
     {
-        tf = true;
+        falling = true;
 
         speed = Random.Range(2, 30);
     }
@@ -74,14 +74,14 @@ void Update ()
     // first speed.
     if (vSliderValue <= 0.0f)
     {
-        tf = false;
+        falling = false;
 
         // The int overload of Random.Range excludes the upper bound, so speed is 2 to 29 per
         // second; at 20 a full sweep takes half a second.
         speed = Random.Range(2, 30);
     }
 
-    if(gh)
+    if(started)
     {
         anmtm += Time.deltaTime;
     }

@@ -53,7 +53,7 @@ GUI.matrix = Matrix4x4.identity;
 void OnMouseUp()
 	{
 OnAnim.cam = true;
-Slider.gh = true;
+Slider.started = true;
 gopoo.active = false;
 	}
 void  Resize()
