@@ -301,8 +301,6 @@ namespace UnityEngine
         {
             return new Quaternion { q = N.Quaternion.CreateFromYawPitchRoll(y * radian, x * radian, z * radian) };
         }
-
-        public Vector3 eulerAngles { set { q = Euler(value.x, value.y, value.z).q; } }
     }
 
     public struct Matrix4x4
