@@ -23,7 +23,7 @@ void OnCollisionEnter (Collision collision)
 				
 				normal = ray.normal;
 				
-				GameObject newMark = Instantiate (mark, point, Quaternion.identity) as GameObject;
+				GameObject newMark = Instantiate (mark, point, Quaternion.identity);
 				
 				// Turns the mark so its forward axis follows the wall's surface normal.
 				newMark.transform.forward = normal;

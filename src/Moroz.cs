@@ -33,14 +33,14 @@ public class Moroz : MonoBehaviour {
 
 	void OnMouseUp () 
     {
-        if (Gui.money >= (500))
+        if (Gui.money >= 500)
         {
             trailbuy = 1;
 
             // The flag is saved at once; the 500 deduction is saved only when Gui saves Money.
             PlayerPrefs.SetInt("trail", trailbuy);
 
-            Gui.money -= (500);
+            Gui.money -= 500;
         }
     }
 
