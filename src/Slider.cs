@@ -39,7 +39,7 @@ void Start()
 /// </summary>
 void Update ()
 {
-    // on becomes true only after anmtm reaches 3.7, which counts up only once started is set.
+    // on becomes true only after anmtm reaches 3.7, which counts up only while started is set.
     if (Input.GetMouseButtonDown(0) && on)
     {
         Force ();
